@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class AccelerometerCalibrator : MonoBehaviour
+{
+
+	private static Vector3 FirstInput;
+	public static Vector3 CalliberatedInput;
+
+
+	private static Vector3 initCallibrate;
+	// Use this for initialization
+	void Start ()
+	{
+	
+
+
+		FirstInput = Vector3.zero; 
+		FirstInput = Input.acceleration;
+	}
+
+	// Update is called once per frame
+	void Update ()
+	{
+	
+		// Tilt is reported relative to the reading taken at Start or at the last Calliberate call,
+		// so holding the device still reads zero.
+		CalliberatedInput = Input.acceleration - FirstInput;
+	}
+
+	public static void Calliberate ()
+	{
+		FirstInput = Input.acceleration; 
+	}
+}
