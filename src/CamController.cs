@@ -26,6 +26,7 @@ public class CamController : MonoBehaviour
 			rot.x = Mathf.LerpAngle (rot.x, input.y * 45, Time.deltaTime * 1.75f);
 			rot.y = Mathf.LerpAngle (rot.y, input.x * 70, Time.deltaTime * 1.5f);
 			rot.z = Mathf.LerpAngle (rot.z, input.x * 50, Time.deltaTime * 1.5f);
+			transform.localEulerAngles = rot;
 
 
 

@@ -232,7 +232,7 @@ public class Game_Manager : MonoBehaviour {
             if (onFailedCallOnce)
             {
                 onFailedCallOnce = false;
-                mainCamera.GetComponent<SmoothFollow>().enabled = false;
+                mainCamera.GetComponent<SmoothFollowBB>().enabled = false;
                 if (!collisionDetect.isWaterDetected)
                 {
                     rigid.constraints = RigidbodyConstraints.FreezePositionX;
