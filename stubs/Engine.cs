@@ -229,6 +229,7 @@ namespace UnityEngine
 			destroys.Clear ();
 			loading = null;
 			nextScene = -1;
+			GUI.drawn = null;
 			Application.loadedLevel = index;
 			Application.loadedLevelName = scenes [index].Key;
 			building = true;

@@ -260,7 +260,7 @@ namespace UnityEngine
 	public static class GUI
 	{
 		public static Matrix4x4 matrix;
-		static string drawn;
+		internal static string drawn;
 
 		// Prints a drawing only when it differs from the last one.
 		public static void DrawTexture (Rect position, Texture image)
