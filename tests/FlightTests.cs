@@ -83,7 +83,7 @@ public class FlightTests : GameTest
 	[Fact]
 	public void CalibrateZeroesTheTiltWhereTheDeviceIsHeld ()
 	{
-		Play ("run 10", "tilt 0.3 0.2 0", "click aircraft calibrate", "run", "tilt 0.8 0.2 0", "run");
+		Play ("run 10", "click aircraft calibrate", "run", "tilt 0.3 0.2 0", "click aircraft calibrate", "tilt 0.8 0.2 0", "run");
 		Near (new Vector3 (0.5f, 0, 0), AccelerometerCalibrator.CalliberatedInput);
 	}
 

@@ -22,7 +22,7 @@ public class LevelTests : GameTest
 		Play ("key Escape", "run");
 		Assert.DoesNotContain ("pause dialog shown", log);
 		Play ("click Game_Manager onMenuClick", "run 10");
-		Saw ("loading panel shown", "scene 1 loaded: Menu", "level dialog shown", "lock1 hidden");
+		Saw ("loading panel shown", "scene 1 loaded: Menu", "menu hidden", "level dialog shown", "lock1 hidden");
 		Assert.DoesNotContain ("lock2 hidden", log);
 		Assert.Equal (2, PlayerPrefs.GetInt ("ul"));
 	}
@@ -66,11 +66,11 @@ public class LevelTests : GameTest
 	public void BalloonsCompleteTheLevelAtSevenThousand ()
 	{
 		Engine.Load (6);
-		Play (new[] { "run" }.Concat (Touch ("baloonR", 4)).Concat (Touch ("baloonB", 4)).Append ("run 120").ToArray ());
-		Saw ("red balloon banner shown", "blue balloon banner shown", "sound balloon gained", "red balloon banner hidden");
+		Play (new[] { "run" }.Concat (Touch ("baloonR", 4)).Concat (Touch ("baloonB", 2)).Concat (Touch ("baloonG", 3)).Append ("run 120").ToArray ());
+		Saw ("red balloon banner shown", "blue balloon banner shown", "green balloon banner shown", "sound balloon gained", "red balloon banner hidden");
 		Assert.DoesNotContain ("complete dialog shown", log);
-		Play ("touch baloonG1", "touch baloonG2", "run 200");
-		Saw ("green balloon banner shown", "complete dialog shown", "CashEarned: 7400");
+		Play ("touch baloonG4", "run 200");
+		Saw ("complete dialog shown", "CashEarned: 7000");
 	}
 
 	[Fact]
@@ -80,7 +80,7 @@ public class LevelTests : GameTest
 		Play ("slider throttle 1", "run 310", "stay landstay 900");
 		Saw ("countDown: Text on");
 		Assert.DoesNotContain ("countDown: 13", log);
-		Play ("slider throttle 0", "run 120", "stay landstay 900");
+		Play ("click aircraft pressed", "run 300", "stay landstay 900");
 		Saw ("countDown: 13", "Main Camera: Camera off", "crowd_cam: Camera on", "crowd_cam: Animator on", "UICamera hidden", "countDown: 1", "countDown: Fly Now", "crowd_cam: Camera off", "Main Camera: Camera on", "destroyed landstay");
 		Assert.Equal (0, Get<UnityEngine.UI.Slider> ("throttle").value);
 		Play ("run 100");
