@@ -236,9 +236,7 @@ public class Game_Manager : MonoBehaviour {
                 if (!collisionDetect.isWaterDetected)
                 {
                     rigid.constraints = RigidbodyConstraints.FreezePositionX;
-                    // This assignment replaces the previous one, so only Y position ends up
-                    // frozen.
-                    rigid.constraints = RigidbodyConstraints.FreezePositionY;
+                    rigid.constraints |= RigidbodyConstraints.FreezePositionY;
 
 
                     PlaySound.instance.PlayCrashSound();
@@ -511,6 +509,7 @@ public class Game_Manager : MonoBehaviour {
         gamePlay.SetActive(true);
         completeDialogue.SetActive(false);
         singleJoystick.SetActive(true);
+        radarCamera.SetActive(true);
         failedDialogue.SetActive(false);
     }
 

@@ -323,12 +323,12 @@ public class HeliController : MonoBehaviour
 			// enableText is never set back.
 			if (enableText) {
 				enableText = false;
-				GameObject gp = new GameObject ();
+				GameObject gp = null;
 				gp = GameObject.Find ("countDown");
 				countDown = gp.GetComponent<Text> ();
 				countDown.enabled = true;
 	
-				GameObject cc = new GameObject ();
+				GameObject cc = null;
 				cc = GameObject.Find ("crowd_cam");
 
 				cam_on_Stay = cc.GetComponent<Camera> ();
@@ -383,7 +383,7 @@ public class HeliController : MonoBehaviour
 
 	void CamFalse ()
 	{
-		GameObject cc = new GameObject ();
+		GameObject cc = null;
 		cc = GameObject.Find ("crowd_cam");
 		cam_on_Stay = cc.GetComponent<Camera> ();
 		cam_on_Stay.enabled = false;
@@ -413,14 +413,16 @@ public class HeliController : MonoBehaviour
 	{
 		countDown.enabled = false;
 
-		GameObject mch = new GameObject ();
+		GameObject mch = null;
 
 		mch = GameObject.Find ("characters");
 		if (mch) {
 			mch.SetActive (false);
 		} else {
 			mch = GameObject.Find ("characters");
-			mch.SetActive (false);
+			if (mch) {
+				mch.SetActive (false);
+			}
 		}
 
 
@@ -506,7 +508,7 @@ public class HeliController : MonoBehaviour
 		// Speed 1 gives 200 on the dial and a needle turned -100 degrees.
 		displayV =  speed * 200;
 
-		uiNeedle.transform.eulerAngles = new Vector3 (uiNeedle.transform.rotation.x, uiNeedle.transform.rotation.y, -displayV / 2);
+		uiNeedle.transform.eulerAngles = new Vector3 (uiNeedle.transform.eulerAngles.x, uiNeedle.transform.eulerAngles.y, -displayV / 2);
 
 	}
 		

@@ -75,6 +75,7 @@ public class Menu_Manager : MonoBehaviour {
         {
             musicOff.SetActive(true);
             musicOn.SetActive(false);
+            isMusic = false;
         }
         if (MyAudioSettings.soundEffects == 1)
         {
@@ -85,6 +86,7 @@ public class Menu_Manager : MonoBehaviour {
         {
             soundOff.SetActive(true);
             soundOn.SetActive(false);
+            isSound = false;
         }
     }
     void movePlane()

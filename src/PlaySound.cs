@@ -97,8 +97,6 @@ public class PlaySound : MonoBehaviour {
         {
             for (int i = 0; i < awakeAudioSources.Length; i++)
             {
-                // Starting skips empty slots, but pausing does not, so every slot must be filled
-                // when muting.
                 if (awakeAudioSources[i])
                 {
                     awakeAudioSources[i].Play();
@@ -109,7 +107,10 @@ public class PlaySound : MonoBehaviour {
         {
             for (int i = 0; i < awakeAudioSources.Length; i++)
             {
-                awakeAudioSources[i].Pause();
+                if (awakeAudioSources[i])
+                {
+                    awakeAudioSources[i].Pause();
+                }
             }
         }
     }
@@ -132,7 +133,10 @@ public class PlaySound : MonoBehaviour {
         {
             for (int i = 0; i < PlaneAudioSources.Length; i++)
             {
-                PlaneAudioSources[i].Pause();
+                if (PlaneAudioSources[i])
+                {
+                    PlaneAudioSources[i].Pause();
+                }
             }
         }
     }
@@ -142,7 +146,10 @@ public class PlaySound : MonoBehaviour {
     {
         for (int i = 0; i < awakeAudioSources.Length; i++)
         {
-            awakeAudioSources[i].Pause();
+            if (awakeAudioSources[i])
+            {
+                awakeAudioSources[i].Pause();
+            }
         }
     }
     public void PlayButtonSound()

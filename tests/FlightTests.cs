@@ -157,7 +157,7 @@ public class FlightTests : GameTest
 		Saw ("pause dialog shown");
 		Assert.Equal (0, Time.timeScale);
 		Play ("click Game_Manager onResumeClick");
-		Saw ("pause dialog hidden");
+		Saw ("pause dialog hidden", "radar camera shown");
 		Assert.Equal (1, Time.timeScale);
 	}
 }

@@ -44,6 +44,7 @@ public class MenuTests : GameTest
 		string file = Path.GetTempFileName ();
 		PlayerPrefs.Open (file);
 		Engine.Load (1);
+		Get<PlaySound> ("sounds").PlaneAudioSources = new[] { null, Get<AudioSource> ("plane sound") };
 		Play ("run 30", "click Menu_Manager MenuMusic_click false", "click Menu_Manager MenuSound_click false");
 		Saw ("music off shown", "music on hidden", "music paused", "sound off shown", "plane sound paused");
 
