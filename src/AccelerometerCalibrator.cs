@@ -7,7 +7,6 @@ public class AccelerometerCalibrator : MonoBehaviour
 	public static Vector3 CalliberatedInput;
 
 
-	private static Vector3 initCallibrate;
 	// Use this for initialization
 	void Start ()
 	{

@@ -15,7 +15,6 @@ public class Game_Manager : MonoBehaviour {
     public GameObject levelcomplete;
     public GameObject crashsound;
     public GameObject levelfail;
-    PlayerPrefs p;
     public GameObject aircraft_obj;
     public GameObject aircraft_foot1, aircraft_foot2, aircraft_shadow;
 
@@ -86,8 +85,6 @@ public class Game_Manager : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-
-        p = new PlayerPrefs();
 
         // A previous pause or failure may have left timeScale at 0; without this reset the new
         // level would start frozen.

@@ -10,7 +10,6 @@ public class HeliController : MonoBehaviour
 
 	float clippingVal;
 	Vector3 rot;
-	Vector3 input;
 	float speed;
 	public Slider Throttle;
 	AccelerometerCalibrator accCal;
@@ -45,7 +44,6 @@ public class HeliController : MonoBehaviour
 	Text spText;
 
 	public GameObject uiNeedle;
-	RectTransform needleRt;
 	bool buttonHold;
 
 	public void pressed (BaseEventData eventData)
@@ -61,7 +59,6 @@ public class HeliController : MonoBehaviour
 	public GameObject brakeObj;
 
 
-	Aircraft_Handle aH;
 	float speedForSound;
 
 	private Vector2 joyPos;
@@ -77,8 +74,6 @@ public class HeliController : MonoBehaviour
 	private Text countDown;
 	private bool currentTime = true;
 	private bool enableText = true;
-	private GameObject GamePlay ;
-	private GameObject Single_Joystick;
 
 	private Animator anim_on_Comp ;
 	private Camera cam_on_Stay ;

@@ -21,7 +21,6 @@ public class Menu_Manager : MonoBehaviour {
     bool isMusic = true;
     public GameObject backToMenuBtn;
     public bool deletePrefs;
-    int levelUnlocked;
 
     public int[] all_Levels_Sr;
 
@@ -29,7 +28,6 @@ public class Menu_Manager : MonoBehaviour {
 
     public static bool isRotateCamera;
     
-    CameraRotateFinal crf;
     public static int levelForIndex;
 
     public GameObject loadingImage;

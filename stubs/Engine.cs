@@ -173,10 +173,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class RectTransform : Transform
-	{
-	}
-
 	// The host's side: it registers a builder for each build index, then runs frames.
 	public static class Engine
 	{
