@@ -13,7 +13,6 @@ public class AccelerometerCalibrator : MonoBehaviour
 	
 
 
-		FirstInput = Vector3.zero; 
 		FirstInput = Input.acceleration;
 	}
 

@@ -157,9 +157,6 @@ public class Game_Manager : MonoBehaviour {
         // Runs every frame; once no "coin" object is left it keeps writing the same "ul" value.
         L_unlock();
 
-        if (isTimeBased)
-        {
-        }
         // The refill request is consumed here and cleared, so one pickup refills once.
         if (HeliController.refill)
         {
@@ -365,7 +362,7 @@ public class Game_Manager : MonoBehaviour {
                 break;
             case 7:
                 stars_reward[2].SetActive(true);
-                earnedScore.text = "" + "10000";
+                earnedScore.text = "10000";
                 break;
 			case 8:
                 break;
@@ -401,15 +398,11 @@ public class Game_Manager : MonoBehaviour {
     void countScore()
     {
         // Scene index 6 leaves the score text unchanged.
-        if (Application.loadedLevel == 6)
-        {
-
-        }
-        else
+        if (Application.loadedLevel != 6)
         {
             if (score != currentScore)
             {
-                scoreText.text = string.Empty + score.ToString();
+                scoreText.text = score.ToString();
                 currentScore = score;
             }
 
@@ -578,7 +571,7 @@ public class Game_Manager : MonoBehaviour {
             // Example: counter 60, value 15 gives 0.25, below 0.3, so the warning plays.
             float v = fuelSlider.value / counter;
 
-            if ((v) > 0 && v < .3f)
+            if (v > 0 && v < .3f)
             {
 
 
@@ -586,7 +579,7 @@ public class Game_Manager : MonoBehaviour {
                 fuelSound.mute = false;
                 fuelAnimation.enabled = true;
             }
-            else if ((v)<= 0)
+            else if (v <= 0)
             {
                 fuelSound.mute = true;
                 // With the ground out of range the aircraft just drops; near the ground the

@@ -194,7 +194,7 @@ public class HeliController : MonoBehaviour
 			if(speed <= 0.1f)
 			{
 				if (transform.position.y > 2) {
-					rig.GetComponent<Rigidbody> ().useGravity = true;
+					rig.useGravity = true;
 					isGravity = true;
 				}
 			}
@@ -217,11 +217,7 @@ public class HeliController : MonoBehaviour
 			// Roll eases toward -30 times the sideways stick. The yaw target adds 25 times the
 			// stick to the current yaw, so the craft keeps turning while the stick is held.
 			rot.z = Mathf.LerpAngle (rot.z, joyPos.x * 1f * -30, Time.deltaTime * 2f);
-			if (joyPos.x != 0) {
-				rot.y = Mathf.LerpAngle (rot.y, joyPos.x * .5f * 50 + rot.y, Time.deltaTime * 2f);
-			} else {
-				rot.y = Mathf.LerpAngle (rot.y, joyPos.x * .5f * 50 + rot.y, Time.deltaTime * 2f);
-			}
+			rot.y = Mathf.LerpAngle (rot.y, joyPos.x * .5f * 50 + rot.y, Time.deltaTime * 2f);
 
 			transform.localEulerAngles = rot;
 
@@ -318,13 +314,11 @@ public class HeliController : MonoBehaviour
 			// enableText is never set back.
 			if (enableText) {
 				enableText = false;
-				GameObject gp = null;
-				gp = GameObject.Find ("countDown");
+				GameObject gp = GameObject.Find ("countDown");
 				countDown = gp.GetComponent<Text> ();
 				countDown.enabled = true;
 	
-				GameObject cc = null;
-				cc = GameObject.Find ("crowd_cam");
+				GameObject cc = GameObject.Find ("crowd_cam");
 
 				cam_on_Stay = cc.GetComponent<Camera> ();
 				anim_on_Comp = cc.GetComponent<Animator> ();
@@ -378,8 +372,7 @@ public class HeliController : MonoBehaviour
 
 	void CamFalse ()
 	{
-		GameObject cc = null;
-		cc = GameObject.Find ("crowd_cam");
+		GameObject cc = GameObject.Find ("crowd_cam");
 		cam_on_Stay = cc.GetComponent<Camera> ();
 		cam_on_Stay.enabled = false;
 	}
@@ -398,8 +391,7 @@ public class HeliController : MonoBehaviour
 	void enableUiCam ()
 	{
 		uiCamera.SetActive (true);
-		MeshRenderer chambf = new MeshRenderer ();
-		chambf = GameObject.Find ("ChamferBox").GetComponent<MeshRenderer> ();
+		MeshRenderer chambf = GameObject.Find ("ChamferBox").GetComponent<MeshRenderer> ();
 		chambf.enabled = true;
 
 	}
@@ -408,16 +400,9 @@ public class HeliController : MonoBehaviour
 	{
 		countDown.enabled = false;
 
-		GameObject mch = null;
-
-		mch = GameObject.Find ("characters");
+		GameObject mch = GameObject.Find ("characters");
 		if (mch) {
 			mch.SetActive (false);
-		} else {
-			mch = GameObject.Find ("characters");
-			if (mch) {
-				mch.SetActive (false);
-			}
 		}
 
 

@@ -46,9 +46,6 @@ public class Menu_Manager : MonoBehaviour {
             levelsDialogue.SetActive(true);
 
             Checkcurrentlevel();
-            if (c_level != 0)
-            {
-            }
             Invoke("movePlane", .3f);
         }
     }
@@ -327,7 +324,7 @@ public class Menu_Manager : MonoBehaviour {
         // The last level has no next level to unlock.
         if (l < t_level)
         {
-            PlayerPrefs.SetInt(("Level" + (l).ToString()), 1);
+            PlayerPrefs.SetInt("Level" + l, 1);
         }
     }
 }

@@ -23,8 +23,6 @@ public class RotateProperller : MonoBehaviour {
 		{
 			if (!Game_Manager.isFailed) {
 				transform.Rotate (0, 0, speed);
-			} else {
-				transform.Rotate (0, 0, 0);
 			}
 		}
 	
