@@ -569,9 +569,9 @@ public class Game_Manager : MonoBehaviour {
         {
             fuelSlider.value -= .1f;
             // Example: counter 60, value 15 gives 0.25, below 0.3, so the warning plays.
-            float v = fuelSlider.value / counter;
+            float fuelLeft = fuelSlider.value / counter;
 
-            if (v > 0 && v < .3f)
+            if (fuelLeft > 0 && fuelLeft < .3f)
             {
 
 
@@ -579,7 +579,7 @@ public class Game_Manager : MonoBehaviour {
                 fuelSound.mute = false;
                 fuelAnimation.enabled = true;
             }
-            else if (v <= 0)
+            else if (fuelLeft <= 0)
             {
                 fuelSound.mute = true;
                 // With the ground out of range the aircraft just drops; near the ground the

@@ -314,14 +314,14 @@ public class HeliController : MonoBehaviour
 			// enableText is never set back.
 			if (enableText) {
 				enableText = false;
-				GameObject gp = GameObject.Find ("countDown");
-				countDown = gp.GetComponent<Text> ();
+				GameObject countDownObj = GameObject.Find ("countDown");
+				countDown = countDownObj.GetComponent<Text> ();
 				countDown.enabled = true;
 	
-				GameObject cc = GameObject.Find ("crowd_cam");
+				GameObject crowdCam = GameObject.Find ("crowd_cam");
 
-				cam_on_Stay = cc.GetComponent<Camera> ();
-				anim_on_Comp = cc.GetComponent<Animator> ();
+				cam_on_Stay = crowdCam.GetComponent<Camera> ();
+				anim_on_Comp = crowdCam.GetComponent<Animator> ();
 
 				uiCamera = GameObject.Find ("UICamera");
 			}
@@ -372,8 +372,8 @@ public class HeliController : MonoBehaviour
 
 	void CamFalse ()
 	{
-		GameObject cc = GameObject.Find ("crowd_cam");
-		cam_on_Stay = cc.GetComponent<Camera> ();
+		GameObject crowdCam = GameObject.Find ("crowd_cam");
+		cam_on_Stay = crowdCam.GetComponent<Camera> ();
 		cam_on_Stay.enabled = false;
 	}
 
@@ -391,8 +391,8 @@ public class HeliController : MonoBehaviour
 	void enableUiCam ()
 	{
 		uiCamera.SetActive (true);
-		MeshRenderer chambf = GameObject.Find ("ChamferBox").GetComponent<MeshRenderer> ();
-		chambf.enabled = true;
+		MeshRenderer chamferBox = GameObject.Find ("ChamferBox").GetComponent<MeshRenderer> ();
+		chamferBox.enabled = true;
 
 	}
 
@@ -400,9 +400,9 @@ public class HeliController : MonoBehaviour
 	{
 		countDown.enabled = false;
 
-		GameObject mch = GameObject.Find ("characters");
-		if (mch) {
-			mch.SetActive (false);
+		GameObject characters = GameObject.Find ("characters");
+		if (characters) {
+			characters.SetActive (false);
 		}
 
 

@@ -320,11 +320,11 @@ public class Menu_Manager : MonoBehaviour {
 
     void Unlocking()
     {
-        int l = c_level + 1;
+        int nextLevel = c_level + 1;
         // The last level has no next level to unlock.
-        if (l < t_level)
+        if (nextLevel < t_level)
         {
-            PlayerPrefs.SetInt("Level" + l, 1);
+            PlayerPrefs.SetInt("Level" + nextLevel, 1);
         }
     }
 }

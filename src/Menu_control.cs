@@ -5,7 +5,7 @@ public class Menu_control : MonoBehaviour
 	public GameObject l1;
 	public GameObject bb,sb,p1,p2,p3,p4,p5,p6;
 	public GameObject lock1,lock2,lock3,lock4,lock5;
-	int a;
+	int unlockedLevels;
 
 	void Awake()
 	{
@@ -16,32 +16,32 @@ public class Menu_control : MonoBehaviour
 	{
 		// "ul" holds the count of unlocked levels. Values 2 to 6 hide lock1 up to lock(ul-1), and
 		// any other value, including 0 when unset, leaves every lock showing.
-		a = PlayerPrefs.GetInt ("ul");
+		unlockedLevels = PlayerPrefs.GetInt ("ul");
 
-		if(a == 2)
+		if(unlockedLevels == 2)
 		{
 			lock1.gameObject.SetActive (false);
 		}
-		if (a == 3) 
+		if (unlockedLevels == 3) 
 		{
 			lock1.gameObject.SetActive (false);
 			lock2.gameObject.SetActive (false);
 
 		}
-		if (a == 4) 
+		if (unlockedLevels == 4) 
 		{
 			lock1.gameObject.SetActive (false);
 			lock2.gameObject.SetActive (false);
 			lock3.gameObject.SetActive (false);
 		}
-		if (a == 5) 
+		if (unlockedLevels == 5) 
 		{
 			lock1.gameObject.SetActive (false);
 			lock2.gameObject.SetActive (false);
 			lock3.gameObject.SetActive (false);
 			lock4.gameObject.SetActive (false);
 		}
-		if (a == 6) 
+		if (unlockedLevels == 6) 
 		{
 			lock1.gameObject.SetActive (false);
 			lock2.gameObject.SetActive (false);
