@@ -243,7 +243,7 @@ public class Menu_Manager : MonoBehaviour {
     }
 
     /// <summary>
-    /// status true stores 0, since the toggle writes 1 minus the value set just before.
+    /// status true stores 1, since the toggle writes 1 minus the value set just before.
     /// </summary>
     public void MenuSound_click(bool status)
     {
@@ -273,14 +273,14 @@ public class Menu_Manager : MonoBehaviour {
         musicOn.SetActive(status);
         if (status)
         {
-            // sound is on
+            // music is on
             MyAudioSettings.background = 0;
-            // Same pattern as sound: status true stores 0 for background music.
+            // Same pattern as sound: status true stores 1 for background music.
             MyAudioSettings.background = MyAudioSettings.ToggleSaveBackgroundSoundSettings();
         }
         else
         {
-            // sound is off
+            // music is off
             MyAudioSettings.background = 1;
             MyAudioSettings.background = MyAudioSettings.ToggleSaveBackgroundSoundSettings();
         }
